@@ -1,0 +1,20 @@
+using UnityEngine;
+
+public class ExitApplication : MonoBehaviour {
+
+	// Use this for initialization
+	void Start () {
+	
+	}
+	
+	// Update is called once per frame
+	void Update () {
+
+		// The back key quits only while PageScroll.counter is zero.
+		if (Input.GetKeyDown (KeyCode.Escape) && PageScroll.counter == 0) { 
+			Debug.Log ("quit");
+			Application.Quit();
+		}
+	
+	}
+}

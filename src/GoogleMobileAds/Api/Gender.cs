@@ -1,0 +1,23 @@
+namespace GoogleMobileAds.Api
+{
+    /// <summary>
+    /// Gender.
+    /// </summary>
+    public enum Gender
+    {
+        /// <summary>
+        /// Unknown.
+        /// </summary>
+        Unknown,
+
+        /// <summary>
+        /// Male.
+        /// </summary>
+        Male,
+
+        /// <summary>
+        /// Female.
+        /// </summary>
+        Female,
+    }
+}
