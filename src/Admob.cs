@@ -65,7 +65,7 @@ public class Admob : MonoBehaviour {
 
     private void RequestBanner(AdSize adSize)
     {
-        string adUnitId = "YOUR_BANNER_AD_UNIT_ID";
+        string adUnitId = bannerAdID;
 
         this.bannerView = new BannerView(adUnitId, adSize, AdPosition.Top);
 
@@ -91,7 +91,7 @@ public class Admob : MonoBehaviour {
     }
     public void RequestInterstitial()
     {
-        string adUnitId = "YOUR_INTERSTITIAL_AD_UNIT_ID";
+        string adUnitId = interstitialAdID;
 
         this.interstitial = new InterstitialAd(adUnitId);
 

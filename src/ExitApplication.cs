@@ -10,8 +10,8 @@ public class ExitApplication : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 
-		// The back key quits only while PageScroll.counter is zero.
-		if (Input.GetKeyDown (KeyCode.Escape) && PageScroll.counter == 0) { 
+		// The back key quits only while UpScrollBar.counter is zero.
+		if (Input.GetKeyDown (KeyCode.Escape) && UpScrollBar.counter == 0) { 
 			Debug.Log ("quit");
 			Application.Quit();
 		}
