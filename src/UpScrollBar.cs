@@ -86,7 +86,7 @@ public class UpScrollBar : MonoBehaviour {
 
     /// <summary>
     /// Static, so every UpScrollBar instance shares one open/closed state; it is clamped to at most
-    /// 1 when opening but not clamped when closing.
+    /// 1 when opening and to at least 0 when closing.
     /// </summary>
     public static int counter = 0;
     public void DownScrollPanel() {
@@ -99,6 +99,9 @@ public class UpScrollBar : MonoBehaviour {
     }
     public void UpScrollPanel() {
         counter--;
+        if (counter < 0) {
+            counter = 0;
+        }
 
     }
     //selecting shoe components from the list 

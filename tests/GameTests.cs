@@ -113,9 +113,12 @@ public class GameTests {
         scene.Run("wait 5");
         Assert.Equal(-133, panel.localPosition.y, 0);
         scene.Run("UpScrollBar.UpScrollPanel");
+        scene.Run("UpScrollBar.UpScrollPanel");
         Assert.Equal(0, UpScrollBar.counter);
         scene.Run("wait 5");
         Assert.Equal(1306, panel.localPosition.y, 0);
+        scene.Run("UpScrollBar.DownScrollPanel");
+        Assert.Equal(1, UpScrollBar.counter);
     }
 
     [Fact]
