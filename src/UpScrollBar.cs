@@ -140,8 +140,8 @@ public class UpScrollBar : MonoBehaviour {
         int i = 0;
         // Fills one sprite per child of first_panel, so the category array needs at least as many
         // sprites as first_panel has children, or indexing throws.
-        foreach (Transform i1 in first_panel.transform) {
-            i1.transform.GetChild(0).GetComponent<Image>().sprite = myTextures[i];
+        foreach (Transform slot in first_panel.transform) {
+            slot.transform.GetChild(0).GetComponent<Image>().sprite = myTextures[i];
             i++;
         }
         Resources.UnloadUnusedAssets();
@@ -158,8 +158,8 @@ public class UpScrollBar : MonoBehaviour {
         last_panel_socks.SetActive(false);
 
         int i = 0;
-        foreach (Transform i1 in first_panel.transform) {
-            i1.transform.GetChild(0).GetComponent<Image>().sprite = myTextures[i];
+        foreach (Transform slot in first_panel.transform) {
+            slot.transform.GetChild(0).GetComponent<Image>().sprite = myTextures[i];
             i++;
         }
         Resources.UnloadUnusedAssets();
@@ -176,8 +176,8 @@ public class UpScrollBar : MonoBehaviour {
         last_panel_socks.SetActive(false);
 
         int i = 0;
-        foreach (Transform i1 in first_panel.transform) {
-            i1.transform.GetChild(0).GetComponent<Image>().sprite = myTextures[i];
+        foreach (Transform slot in first_panel.transform) {
+            slot.transform.GetChild(0).GetComponent<Image>().sprite = myTextures[i];
             i++;
         }
         Resources.UnloadUnusedAssets();
@@ -194,8 +194,8 @@ public class UpScrollBar : MonoBehaviour {
         last_panel_socks.SetActive(false);
 
         int i = 0;
-        foreach (Transform i1 in first_panel.transform) {
-            i1.transform.GetChild(0).GetComponent<Image>().sprite = myTextures[i];
+        foreach (Transform slot in first_panel.transform) {
+            slot.transform.GetChild(0).GetComponent<Image>().sprite = myTextures[i];
             i++;
         }
         Resources.UnloadUnusedAssets();
@@ -213,8 +213,8 @@ public class UpScrollBar : MonoBehaviour {
         last_panel_socks.SetActive(false);
 
         int i = 0;
-        foreach (Transform i1 in first_panel.transform) {
-            i1.transform.GetChild(0).GetComponent<Image>().sprite = myTextures[i];
+        foreach (Transform slot in first_panel.transform) {
+            slot.transform.GetChild(0).GetComponent<Image>().sprite = myTextures[i];
             i++;
         }
         Resources.UnloadUnusedAssets();
@@ -232,8 +232,8 @@ public class UpScrollBar : MonoBehaviour {
 
         int i = 0;
         // Scenes use their own first page layout, first_panel_scene, in place of first_panel.
-        foreach (Transform i1 in first_panel_scene.transform) {
-            i1.transform.GetChild(0).GetComponent<Image>().sprite = myTextures[i];
+        foreach (Transform slot in first_panel_scene.transform) {
+            slot.transform.GetChild(0).GetComponent<Image>().sprite = myTextures[i];
             i++;
         }
         Resources.UnloadUnusedAssets();
@@ -267,8 +267,8 @@ public class UpScrollBar : MonoBehaviour {
 
         if (panel_counter == 0) {
             int i = 0;
-            foreach (Transform i1 in first_panel.transform) {
-                i1.transform.GetChild(0).GetComponent<Image>().sprite = myTextures[i];
+            foreach (Transform slot in first_panel.transform) {
+                slot.transform.GetChild(0).GetComponent<Image>().sprite = myTextures[i];
                 i++;
             }
 
@@ -277,8 +277,8 @@ public class UpScrollBar : MonoBehaviour {
         // Each page starts at panel_counter * 8 in myTextures: 0, 8, 16, then 24 on page 3.
         if (panel_counter == 1) {
             int i = 8;
-            foreach (Transform i1 in first_panel.transform) {
-                i1.transform.GetChild(0).GetComponent<Image>().sprite = myTextures[i];
+            foreach (Transform slot in first_panel.transform) {
+                slot.transform.GetChild(0).GetComponent<Image>().sprite = myTextures[i];
                 i++;
             }
 
@@ -286,8 +286,8 @@ public class UpScrollBar : MonoBehaviour {
         if (panel_counter == 2) {
 
             int i = 16;
-            foreach (Transform i1 in first_panel.transform) {
-                i1.transform.GetChild(0).GetComponent<Image>().sprite = myTextures[i];
+            foreach (Transform slot in first_panel.transform) {
+                slot.transform.GetChild(0).GetComponent<Image>().sprite = myTextures[i];
                 i++;
             }
 
@@ -300,8 +300,8 @@ public class UpScrollBar : MonoBehaviour {
                 last_panel_vamps.SetActive(true);
                 last_panel_socks.SetActive(false);
                 int i = 24;
-                foreach (Transform i1 in last_panel_vamps.transform) {
-                    i1.transform.GetChild(0).GetComponent<Image>().sprite = myTextures[i];
+                foreach (Transform slot in last_panel_vamps.transform) {
+                    slot.transform.GetChild(0).GetComponent<Image>().sprite = myTextures[i];
                     i++;
                 }
 
@@ -310,8 +310,8 @@ public class UpScrollBar : MonoBehaviour {
                 last_panel_vamps.SetActive(false);
                 last_panel_socks.SetActive(true);
                 int i = 24;
-                foreach (Transform i1 in last_panel_socks.transform) {
-                    i1.transform.GetChild(0).GetComponent<Image>().sprite = myTextures[i];
+                foreach (Transform slot in last_panel_socks.transform) {
+                    slot.transform.GetChild(0).GetComponent<Image>().sprite = myTextures[i];
                     i++;
                 }
 
@@ -320,8 +320,8 @@ public class UpScrollBar : MonoBehaviour {
                 last_panel_vamps.SetActive(false);
                 last_panel_socks.SetActive(false);
                 int i = 24;
-                foreach (Transform i1 in first_panel.transform) {
-                    i1.transform.GetChild(0).GetComponent<Image>().sprite = myTextures[i];
+                foreach (Transform slot in first_panel.transform) {
+                    slot.transform.GetChild(0).GetComponent<Image>().sprite = myTextures[i];
                     i++;
                 }
 
