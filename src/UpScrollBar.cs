@@ -128,9 +128,6 @@ public class UpScrollBar : MonoBehaviour {
     public void Vamp_button_clicked() {
         tool_id = 1;
         panel_counter = 0;
-        // The new array is replaced straight away; myTextures ends up referring to vampsTexture
-        // itself. The same holds in the other category handlers.
-        myTextures = new Sprite[vampsTexture.Length];
         myTextures = vampsTexture;
         first_panel.SetActive(true);
         first_panel_scene.SetActive(false);
@@ -150,7 +147,6 @@ public class UpScrollBar : MonoBehaviour {
     public void Heels_button_clicked() {
         tool_id = 2;
         panel_counter = 0;
-        myTextures = new Sprite[heelsTexture.Length];
         myTextures = heelsTexture;
         first_panel.SetActive(true);
         first_panel_scene.SetActive(false);
@@ -168,7 +164,6 @@ public class UpScrollBar : MonoBehaviour {
     public void Socks_button_clicked() {
         tool_id = 3;
         panel_counter = 0;
-        myTextures = new Sprite[socksTexture.Length];
         myTextures = socksTexture;
         first_panel.SetActive(true);
         first_panel_scene.SetActive(false);
@@ -186,7 +181,6 @@ public class UpScrollBar : MonoBehaviour {
     public void SkinColor_button_clicked() {
         tool_id = 4;
         panel_counter = 0;
-        myTextures = new Sprite[skinColorTexture.Length];
         myTextures = skinColorTexture;
         first_panel.SetActive(true);
         first_panel_scene.SetActive(false);
@@ -205,7 +199,6 @@ public class UpScrollBar : MonoBehaviour {
 
         tool_id = 5;
         panel_counter = 0;
-        myTextures = new Sprite[ornamentTexture.Length];
         myTextures = ornamentTexture;
         first_panel.SetActive(true);
         first_panel_scene.SetActive(false);
@@ -223,7 +216,6 @@ public class UpScrollBar : MonoBehaviour {
     public void Scene_button_clicked() {
         tool_id = 6;// Scene no.6
         panel_counter = 0;
-        myTextures = new Sprite[sceneTexture.Length];
         myTextures = sceneTexture;
         first_panel.SetActive(false);
         first_panel_scene.SetActive(true);
