@@ -65,9 +65,7 @@ public class Admob : MonoBehaviour {
 
     private void RequestBanner(AdSize adSize)
     {
-        string adUnitId = bannerAdID;
-
-        this.bannerView = new BannerView(adUnitId, adSize, AdPosition.Top);
+        this.bannerView = new BannerView(bannerAdID, adSize, AdPosition.Top);
 
         AdRequest request;
         // Both branches tag requests as child-directed; the family branch only adds the families
@@ -91,9 +89,7 @@ public class Admob : MonoBehaviour {
     }
     public void RequestInterstitial()
     {
-        string adUnitId = interstitialAdID;
-
-        this.interstitial = new InterstitialAd(adUnitId);
+        this.interstitial = new InterstitialAd(interstitialAdID);
 
         AdRequest request;
         if (family)
